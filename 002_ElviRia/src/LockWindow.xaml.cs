@@ -73,9 +73,8 @@ namespace ElviRia
         {
             // The countdown is hidden whatever happens next.
             this.Visibility = System.Windows.Visibility.Hidden;
-            // The action runs only if some timer field is still non-zero when the notice arrives;
-            // all zero means nothing is done.
-            if (UC_Timer.IHours > 0 || UC_Timer.IMinutes > 0 || UC_Timer.ISeconds > 0)
+            // The lock or shutdown runs once the countdown has run out.
+            if (UC_Timer.IHours == 0 && UC_Timer.IMinutes == 0 && UC_Timer.ISeconds == 0)
             {
                 UserLockWindows objLock = UserLockWindowOperate.GetUserLockWindowObject();
 

@@ -139,7 +139,20 @@ namespace ElviRia
         /// <param name="e"></param>
         private void btnLogoin_Click(object sender, RoutedEventArgs e)
         {
-            
+            // Only the parent's password (account type "0"), compared encrypted, leaves the lock
+            // screen; any other input clears the box.
+            string strPW = MainWindow.MD5Encrypt(this.txtPW.Password);
+            if (AccountOperate.GetAccountInfoList().Any(c => c.StrType == "0" && c.StrName == strPW))
+            {
+                this.UnhookWindowsHookEx();
+                objTimer.Stop();
+                POPWindow.TaskbarOperate(true);
+                this.Close();
+            }
+            else
+            {
+                this.txtPW.Password = string.Empty;
+            }
         }
 
         /// <summary>

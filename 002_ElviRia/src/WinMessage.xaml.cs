@@ -46,7 +46,7 @@ namespace ElviRia
             objTimer = new DispatcherTimer();
             objTimer.Interval = TimeSpan.FromSeconds(1);
             objTimer.Tick += new EventHandler(objTimer_Tick);
-            objTimer.Stop();
+            objTimer.Start();
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace ElviRia
             iCount++;
             if (iCount >= 10)
             {
-                objTimer.Start();
+                objTimer.Stop();
                 iCount = 0;
                 WinAnimation();
             }
