@@ -105,6 +105,14 @@ namespace Tests
         }
 
         [Fact]
+        public void ServerAddress_ComesFromServerLockFile()
+        {
+            ServerHostPort objServer = UserLockWindowOperate.GetServerHostPortObject();
+            Assert.Equal("127.0.0.1", objServer.StrHost);
+            Assert.Equal(9900, objServer.IPort);
+        }
+
+        [Fact]
         public void SysSetting_ReadsVersionAndCpuCode()
         {
             SysSetting objSetting = SysSettingOperate.GetSysSettingConfig();

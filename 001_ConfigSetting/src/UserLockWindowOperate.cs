@@ -48,6 +48,24 @@ namespace ConfigSetting{
             node.Attributes["action"].Value = "1";
             xPathFile.Save(strConfigFile);
         }
+
+        /// <summary>
+        /// 获取服务器连接地址与端口
+        /// </summary>
+        /// <returns></returns>
+        public static ServerHostPort GetServerHostPortObject(){
+            // The same file keeps the server's address in root/Server, so no connection uses the
+            // address built into ServerHostPort.
+            ServerHostPort objResult = new ServerHostPort();
+            string strConfigFile = Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_ServerLock);
+            XmlDocument xPathFile = new XmlDocument();
+            xPathFile.XmlResolver = null;
+            xPathFile.Load(strConfigFile);
+            XmlNode node = xPathFile.SelectSingleNode(ConstObject.strXmlBaseRoot + "/Server");
+            objResult.StrHost = node.Attributes["host"].Value;
+            objResult.IPort = int.Parse(node.Attributes["port"].Value);
+            return objResult;
+        }
         #endregion
 
         #region private

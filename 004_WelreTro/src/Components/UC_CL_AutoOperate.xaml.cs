@@ -18,7 +18,7 @@ namespace WelreTro.Components
                 {
                     // Reads the combo box on every get and caches the result in the field; text
                     // that isn't a whole number throws FormatException.
-                    iImageAutoTime = Convert.ToInt32(cmb_Image.Text);
+                    iImageAutoTime = System.Convert.ToInt32(cmb_Image.Text);
                 }
                 return iImageAutoTime;
             }
@@ -41,7 +41,7 @@ namespace WelreTro.Components
             {
                 if (cmb_Vedio != null && !string.IsNullOrEmpty(cmb_Vedio.Text))
                 {
-                    iVedioAutoTime = Convert.ToInt32(cmb_Vedio.Text);
+                    iVedioAutoTime = System.Convert.ToInt32(cmb_Vedio.Text);
                 }
                 return iVedioAutoTime;
             }

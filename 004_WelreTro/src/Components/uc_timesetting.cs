@@ -16,7 +16,7 @@ namespace WelreTro.Components
     using WelreTro;
     using WelreTro.Comm;
 
-    public class UC_TimeSetting : UserControl, IComponentConnector
+    public partial class UC_TimeSetting : UserControl
     {
         private bool blnCtrlEnable;
 
@@ -35,16 +35,6 @@ namespace WelreTro.Components
         private objDataValue iTime_Tuesday = new objDataValue();
 
         private objDataValue iTime_Wednesday = new objDataValue();
-        internal SilderArrange SLA_Total;
-        internal SilderArrange SLA_One;
-        internal SilderArrange SLA_two;
-        internal SilderArrange SLA_three;
-        internal SilderArrange SLA_four;
-        internal SilderArrange SLA_five;
-        internal SilderArrange SLA_six;
-        internal SilderArrange SLA_Seven;
-        internal ToggleButton startDateTime;
-        private bool _contentLoaded;
 
         public UC_TimeSetting()
         {
@@ -394,76 +384,6 @@ namespace WelreTro.Components
                         this.SLA_Seven.EndValue = (dictionary[num].IEndTime == 0) ? 100 : ((dictionary[num].IEndTime * 100) / 0x5a0);
                         break;
                 }
-            }
-        }
-
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0"), DebuggerNonUserCode]
-        public void InitializeComponent()
-        {
-            if (!this._contentLoaded)
-            {
-                this._contentLoaded = true;
-                Uri resourceLocator = new Uri("/WelreTro;component/components/uc_timesetting.xaml", UriKind.Relative);
-                Application.LoadComponent(this, resourceLocator);
-            }
-        }
-
-        [DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        internal Delegate _CreateDelegate(Type delegateType, string handler)
-        {
-            return Delegate.CreateDelegate(delegateType, this, handler);
-        }
-
-        [DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0"), EditorBrowsable(EditorBrowsableState.Never)]
-        void IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    ((UC_TimeSetting)target).Loaded += new RoutedEventHandler(this.UserControl_Loaded);
-                    break;
-
-                case 2:
-                    this.SLA_Total = (SilderArrange)target;
-                    break;
-
-                case 3:
-                    this.SLA_One = (SilderArrange)target;
-                    break;
-
-                case 4:
-                    this.SLA_two = (SilderArrange)target;
-                    break;
-
-                case 5:
-                    this.SLA_three = (SilderArrange)target;
-                    break;
-
-                case 6:
-                    this.SLA_four = (SilderArrange)target;
-                    break;
-
-                case 7:
-                    this.SLA_five = (SilderArrange)target;
-                    break;
-
-                case 8:
-                    this.SLA_six = (SilderArrange)target;
-                    break;
-
-                case 9:
-                    this.SLA_Seven = (SilderArrange)target;
-                    break;
-
-                case 10:
-                    this.startDateTime = (ToggleButton)target;
-                    this.startDateTime.Checked += new RoutedEventHandler(this.startDateTime_Checked);
-                    this.startDateTime.Unchecked += new RoutedEventHandler(this.startDateTime_Unchecked);
-                    break;
-
-                default:
-                    this._contentLoaded = true;
-                    break;
             }
         }
 

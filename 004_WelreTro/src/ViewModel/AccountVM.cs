@@ -8,7 +8,6 @@ using DS_Connect;
 using WelreTro.Comm;
 using WelreTro.Entity;
 using WelreTro.Interactivity;
-using WelreTro.Model;
 using WelreTro.Views;
 
 namespace WelreTro.ViewModel
@@ -229,7 +228,7 @@ namespace WelreTro.ViewModel
                 StaticFunction.WriteRunLog("副账户数据已更新");
 
                 System.Collections.Generic.List<ConfigSetting.Comm.AccountLinked> lstSetData = new System.Collections.Generic.List<ConfigSetting.Comm.AccountLinked>();
-                ConfigSetting.Comm.AccountLinked src = new ConfigSetting.Comm.AccountLinked() { objType = ConfigSetting.Comm.LinkedType.Mobile,strNumber= PhoneNum};
+                ConfigSetting.Comm.AccountLinked src = new ConfigSetting.Comm.AccountLinked() { objType = ConfigSetting.Comm.LinkedType.MobileNum,strNumber= PhoneNum};
                 lstSetData.Add(src);
                 // Set before UpdataLinkedNumberConfig. It is the executable's folder with a
                 // trailing backslash.
@@ -374,6 +373,7 @@ namespace WelreTro.ViewModel
                     {
                         if (!Regex.IsMatch(FamilyConfirmPw, "^[a-zA-Z0-9]{6,20}$"))
                         {
+                            ConfirmIsEanbled = false;
                             return "密码长度为6-20位，不区分大小写！";
                         }
                         if (!string.IsNullOrEmpty(FamilyPw) && !string.IsNullOrEmpty(FamilyConfirmPw))
@@ -476,7 +476,7 @@ namespace WelreTro.ViewModel
         {
             // Only emptiness is checked here. Format and match errors clear ConfirmIsEanbled
             // inside the indexer.
-            if (string.IsNullOrEmpty(FamilyConfirmPw) || string.IsNullOrEmpty(FamilyConfirmPw) || string.IsNullOrEmpty(PhoneNum))
+            if (string.IsNullOrEmpty(FamilyPw) || string.IsNullOrEmpty(FamilyConfirmPw) || string.IsNullOrEmpty(PhoneNum))
             {
                 ConfirmIsEanbled = false;
                 return;

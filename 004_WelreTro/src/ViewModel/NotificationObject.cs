@@ -23,10 +23,10 @@ namespace WelreTro.ViewModel
         public void CopyFrom(NotificationObject other)
         {
             // The properties come from this object's runtime type, so `other` must be that type or
-            // derived from it.
+            // derived from it. Only properties that can be both read and written are copied.
             foreach (PropertyInfo info in base.GetType().GetProperties())
             {
-                if (info.CanWrite || info.CanRead)
+                if (info.CanWrite && info.CanRead)
                 {
                     info.SetValue(this, info.GetValue(other, null), null);
                 }

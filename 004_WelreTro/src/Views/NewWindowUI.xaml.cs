@@ -28,6 +28,7 @@ namespace WelreTro.Views
         public NewWindowUI()
         {
             InitializeComponent();
+            this.DataContext = new ViewModel.MainVM(this);
             InitData();
         }
         /// <summary>
