@@ -27,8 +27,9 @@ namespace WelreTro.Views
         /// </summary>
         public NewWindowUI()
         {
-            InitializeComponent();
+            // MainVM creates the database first, so the run-status tab counts from it.
             this.DataContext = new ViewModel.MainVM(this);
+            InitializeComponent();
             InitData();
         }
         /// <summary>
