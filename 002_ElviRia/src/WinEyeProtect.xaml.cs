@@ -109,6 +109,7 @@ namespace ElviRia
             objLogin.ObjPWList = AccountOperate.GetAccountInfoList().Select(c => c.StrName).ToList();
             objLogin.event_NotifyCallbackFunction += new MainWindow.NotifyCallbackFunction(objLogin_event_NotifyCallbackFunction);
             objLogin.Show();
+            objLogin.InitHoolWindowsHookEx();
             objLogin.SetTimeControl(iRestTime);
         }
 
@@ -124,8 +125,13 @@ namespace ElviRia
                 ShowMessage(strMsg);
                 return;
             }
-            // The login window stops keeping itself in front once somebody is logged in.
+            // The login window stops keeping itself in front once somebody is logged in, and its key
+            // hook goes too: MainWindow removes it only when the parent logs in.
             objLogin.StopWindowActionWatcher();
+            if (objLogin.blnIsHook)
+            {
+                objLogin.UnhookWindowsHookEx();
+            }
             KeepEyeMinute objEye = KeepEyeSettingOperate.GetKeepEyeMinuteConfig();
             if (objEye.BlnEnable)
             {
