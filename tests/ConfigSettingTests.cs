@@ -125,12 +125,12 @@ namespace Tests
         {
             KeepEyeMinute objEye = KeepEyeSettingOperate.GetKeepEyeMinuteConfig();
             Assert.False(objEye.BlnEnable);
-            KeepEyeSettingOperate.UpdataKeeyEyeMinuteConfig(new KeepEyeMinute { BlnEnable = true, IUseTime = 30, IRestTime = 5 });
+            KeepEyeSettingOperate.UpdataKeeyEyeMinuteConfig(new KeepEyeMinute { BlnEnable = true, IUseTime = 30, IRestTime = 8 });
 
             KeepEyeMinute objRead = KeepEyeSettingOperate.GetKeepEyeMinuteConfig();
             Assert.True(objRead.BlnEnable);
             Assert.Equal(30, objRead.IUseTime);
-            Assert.Equal(5, objRead.IRestTime);
+            Assert.Equal(8, objRead.IRestTime);
         }
 
         [Fact]
