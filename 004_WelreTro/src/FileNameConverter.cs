@@ -7,13 +7,16 @@ namespace WelreTro
     [ValueConversion(typeof(string), typeof(string))]
     public class FileNameConverter : IValueConverter
     {
+        //截断前的全名，供ConvertBack还原
+        private string strFullName;
+
         public object Convert(object value, Type targetType,
             object parameter, System.Globalization.CultureInfo culture)
         {
             String strResult = value.ToString();
             if (strResult.Length > 7)
             {
-                parameter = value;
+                strFullName = strResult;
                 return (string.Format("{0}...", strResult.Substring(0, 7)));
             }
             else
@@ -25,7 +28,7 @@ namespace WelreTro
         {
             String name = value.ToString();
             if (name.EndsWith("..."))
-                name = parameter.ToString();
+                name = strFullName;
             return name;
         }
     }

@@ -30,7 +30,7 @@ namespace WelreTro.Components
             }
             catch (Exception)
             {
-                return 0;
+                return 0D;
             }
             
         }
