@@ -269,6 +269,11 @@ namespace WelreTro.ViewModel
                         // At one tick per second, the ticks show 90 down to 1, and the 91st tick
                         // restores the button, so the lockout lasts about 91 seconds.
                         countSecond = 90;
+                        // A timer from an earlier request is stopped, so only one counts down.
+                        if (disTimer != null)
+                        {
+                            disTimer.Stop();
+                        }
                         disTimer = new DispatcherTimer();
                         disTimer.Interval = new TimeSpan(0, 0, 0, 1);
                         disTimer.Tick += new EventHandler(disTimer_Tick);
@@ -474,9 +479,12 @@ namespace WelreTro.ViewModel
         /// </summary>
         private void GetConfirmIsEnabled()
         {
-            // Only emptiness is checked here. Format and match errors clear ConfirmIsEanbled
-            // inside the indexer.
-            if (string.IsNullOrEmpty(FamilyPw) || string.IsNullOrEmpty(FamilyConfirmPw) || string.IsNullOrEmpty(PhoneNum))
+            // Every field is checked again here, so validating one field cannot re-enable the
+            // button while another still has a format or match error.
+            if (string.IsNullOrEmpty(FamilyPw) || string.IsNullOrEmpty(FamilyConfirmPw) || string.IsNullOrEmpty(PhoneNum)
+                || !Regex.IsMatch(FamilyPw, "^[a-zA-Z0-9]{6,20}$") || !FamilyPw.Equals(FamilyConfirmPw)
+                || !Regex.IsMatch(PhoneNum, "^1[3|7|5|8][0-9]\\d{8}$") || !string.Equals(ChildPw, ChildConfirmPw)
+                || (!string.IsNullOrEmpty(ChildPw) && (!Regex.IsMatch(ChildPw, "^[a-zA-Z0-9]{3,20}$") || ChildPw.Equals(FamilyPw))))
             {
                 ConfirmIsEanbled = false;
                 return;
