@@ -82,13 +82,13 @@ namespace WelreTro.Components
                     for (int i = 0; i < dialog.FileNames.Length; i++)
                     {
                         // A duplicate must match both the full path and the file name. FileNames
-                        // and SafeFileNames share indexes.
-                        if (GameLimitDatas.Where(c => c.FilePath == dialog.FileNames[i] && c.Name == dialog.SafeFileNames[i]).Count() > 0)
+                        // and SafeFileNames share indexes. The bound collection is read on the UI
+                        // thread, as it is changed there.
+                        if (listBoxCtrl.Dispatcher.Invoke(() => GameLimitDatas.Where(c => c.FilePath == dialog.FileNames[i] && c.Name == dialog.SafeFileNames[i]).Count()) > 0)
                         {
                             MessageBox.Show(string.Format("{0}项已添加！", dialog.SafeFileNames[i]));
-                            // Return ends the loop, so files selected after the first duplicate
-                            // are not added.
-                            return;
+                            // A duplicate is skipped; the files selected after it are still added.
+                            continue;
                         }
 
                         var Item = new ListObject
