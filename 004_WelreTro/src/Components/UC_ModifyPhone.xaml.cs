@@ -24,6 +24,10 @@ namespace WelreTro.Components
         /// 计时器
         /// </summary>
         private DispatcherTimer disTimer { get; set; }
+        /// <summary>
+        /// 申请验证码时的手机号
+        /// </summary>
+        private string strCodePhoneNum;
         public UC_ModifyPhone()
         {
             InitializeComponent();
@@ -90,7 +94,8 @@ namespace WelreTro.Components
                 return;
             }
 
-            if (txt_checkCode.Text == ConstObject.PhoneNumValData)
+            //验证码须对应申请验证码时的手机号
+            if (txt_checkCode.Text == ConstObject.PhoneNumValData && txtPhoneNum.Text == strCodePhoneNum)
             {
 
                 List<AccountLinked> objNumberList = new List<AccountLinked>();
@@ -107,6 +112,7 @@ namespace WelreTro.Components
                 else
                 {
                     MessageBox.Show("修改失败!!");
+                    return;
                 }
                 ConstObject.objConnect.Protocol_PCModifyPhoneNum(SysSettingOperate.GetSysSettingConfig().ObjSystemInfo.StrCPUCode, txtPhoneNum.Text);//修改服务器手机码----【1】
                 
@@ -135,14 +141,22 @@ namespace WelreTro.Components
         /// </summary>
         private void InitDataobject()
         {
-            //事件初始化
+            //事件初始化（先移除再添加，重复申请时只订阅一次）
+            StaticFunction.event_NotifyMobileRegsterCode -= new StaticFunction.NotifyMobileRegsterCode(StaticFunction_event_NotifyMobileRegsterCode);
             StaticFunction.event_NotifyMobileRegsterCode += new StaticFunction.NotifyMobileRegsterCode(StaticFunction_event_NotifyMobileRegsterCode);
+            StaticFunction.event_NotifyServerOrderAction -= new StaticFunction.NotifyServerOrderAction(StaticFunction_event_NotifyMobileAction);
             StaticFunction.event_NotifyServerOrderAction += new StaticFunction.NotifyServerOrderAction(StaticFunction_event_NotifyMobileAction);
 
+            //关闭旧的服务器连接
+            if (ConstObject.objConnect != null && ConstObject.objConnect.client != null)
+            {
+                ConstObject.objConnect.client.Close();
+            }
             ConstObject.objConnect = new ConnectClient();//生成服务器连接类
             bool blnIsSuccess = StaticFunction.ConnectToServer();//连接服务器
             if (blnIsSuccess)//连接成功
             {
+                StaticFunction.event_NotifyMobileAction -= new StaticFunction.NotifyMobileAction(StaticFunction_event_NotifyMobileAction);
                 StaticFunction.event_NotifyMobileAction += new StaticFunction.NotifyMobileAction(StaticFunction_event_NotifyMobileAction);
             }
             StaticFunction.WriteRunLog("客户端启动主程序【服务器连接--3】");
@@ -173,6 +187,12 @@ namespace WelreTro.Components
             //初始化秒为90秒
             countSecond = 90;
 
+            //停止上次的定时器
+            if (disTimer != null)
+            {
+                disTimer.Stop();
+            }
+
             //定时器开工
             disTimer = new DispatcherTimer();
             disTimer.Interval = new TimeSpan(0, 0, 0, 1); //间隔1秒
@@ -187,9 +207,11 @@ namespace WelreTro.Components
                if (!string.IsNullOrEmpty(strPhoneNum))
                {
                    string strCpuNum = SysSettingOperate.GetSysSettingConfig().ObjSystemInfo.StrCPUCode;
-                   if (!string.IsNullOrEmpty(strCpuNum))
+                   //服务器未连接时不发送
+                   if (!string.IsNullOrEmpty(strCpuNum) && ConstObject.objConnect.client.Connected)
                    {
                        ConstObject.objConnect.Protocol_PCRequestPhoneCheckCode(strPhoneNum, strCpuNum);//验证码【0】
+                       strCodePhoneNum = strPhoneNum;
                    }
                }
         }
