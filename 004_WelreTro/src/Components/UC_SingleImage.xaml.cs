@@ -223,8 +223,13 @@ namespace WelreTro.Components
             try
             {
                 // The path is opened with the shell's default program for its type. Failures are
-                // logged rather than thrown.
-                Process.Start(strPath);
+                // logged rather than thrown. The process object is disposed when it exits.
+                Process objProcess = Process.Start(strPath);
+                if (objProcess != null)
+                {
+                    objProcess.EnableRaisingEvents = true;
+                    objProcess.Exited += process_Exited;
+                }
             }
             catch (Exception err)
             {
@@ -240,7 +245,12 @@ namespace WelreTro.Components
         {
             try
             {
-                Process.Start(strPath);
+                Process objProcess = Process.Start(strPath);
+                if (objProcess != null)
+                {
+                    objProcess.EnableRaisingEvents = true;
+                    objProcess.Exited += process_Exited;
+                }
             }
             catch (Exception err)
             {

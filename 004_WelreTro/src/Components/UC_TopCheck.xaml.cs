@@ -135,6 +135,7 @@ namespace WelreTro.Components
                 }
 
                 //显示提示
+                lblWarning.Visibility = Visibility.Visible;
                 lblWarning.Content = string.Format("密码错误 请重新输入[尝试{0}次]", iTryCount);
             }
         }

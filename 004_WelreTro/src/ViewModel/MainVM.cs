@@ -48,7 +48,7 @@ namespace WelreTro.ViewModel
             // Database setup runs inside the constructor, so an exception from it leaves
             // construction unfinished and no MainVM is produced.
             ConnDB();
-  
+            IniCmd();
         }
 
 

@@ -99,6 +99,7 @@ namespace WelreTro.Views
                 }
                 else
                 {
+                    Result = false;
                     this.txtData.BorderBrush = Brushes.Red;
                     this.txtData.BorderThickness = new Thickness(1.5);
                     return;

@@ -210,6 +210,11 @@ namespace WelreTro.Views
         {
             try
             {
+                //托盘图标右键只弹出菜单，不显示主界面
+                if ((e as System.Windows.Forms.MouseEventArgs)?.Button == System.Windows.Forms.MouseButtons.Right)
+                {
+                    return;
+                }
                 this.WindowState = WindowState.Normal;
                 this.Visibility = System.Windows.Visibility.Visible;
                 this.ShowInTaskbar = true;
