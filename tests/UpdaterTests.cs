@@ -127,5 +127,22 @@ namespace Tests
             Assert.Equal("2.0.0.1", ReadVersion("SysSetting.xml", "/root/BaseInfo/Version"));
             Assert.Contains("启动主进程", File.ReadAllText(Path.Combine(strInstall, "log.txt")));
         }
+
+        [Fact]
+        public void CopyFile_TargetNotWritable_KeepsVersion_StillStartsMainProcess()
+        {
+            string strPackage = Path.Combine(strInstall, "UPDATA", "v2");
+            Directory.CreateDirectory(strPackage);
+            File.WriteAllText(Path.Combine(strPackage, "two.txt"), "2");
+            File.WriteAllText(Path.Combine(strPackage, "UpdataConfig.xml"),
+                "<root version=\"2.0.0.1\"><item name=\"two.txt\" path=\"Plugins\\two.txt\" type=\"1\"/></root>");
+            // a file stands where the target's folder should be, so the copy fails
+            File.WriteAllText(Path.Combine(strInstall, "Plugins"), "");
+
+            RunUpdater("CopyFile");
+
+            Assert.Equal("1.0.0.1", ReadVersion("AboutMe.xml", "/root/ProductVersion"));
+            Assert.Contains("启动主进程", File.ReadAllText(Path.Combine(strInstall, "log.txt")));
+        }
     }
 }

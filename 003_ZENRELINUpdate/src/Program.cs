@@ -39,14 +39,22 @@ namespace ZENRELIN_Update
 
                     StopCurrentMainProcess();                                   //停止主程序
 
-                    WriteRunLog("开始部署文件：" + System.DateTime.Now.ToString()); 
-                    List<UpdataFileInfo> objFileList = GetUpdataFileList();     //获取需要复制的程序集列表
-                    CopyUpdataFile(objFileList);                                //复制程序集                    
-                    WriteRunLog("完成部署文件：" + System.DateTime.Now.ToString());
+                    try
+                    {
+                        WriteRunLog("开始部署文件：" + System.DateTime.Now.ToString()); 
+                        List<UpdataFileInfo> objFileList = GetUpdataFileList();     //获取需要复制的程序集列表
+                        CopyUpdataFile(objFileList);                                //复制程序集                    
+                        WriteRunLog("完成部署文件：" + System.DateTime.Now.ToString());
 
-                    WriteRunLog("开始升级版本号：" + System.DateTime.Now.ToString());
-                    UpdataVersionNumber();                                      //升级版本号
-                    WriteRunLog("完成升级版本号：" + System.DateTime.Now.ToString());
+                        WriteRunLog("开始升级版本号：" + System.DateTime.Now.ToString());
+                        UpdataVersionNumber();                                      //升级版本号
+                        WriteRunLog("完成升级版本号：" + System.DateTime.Now.ToString());
+                    }
+                    catch (Exception ex)
+                    {
+                        //部署失败时不升级版本号，主程序仍然重新启动
+                        WriteRunLog("升级部署【异常】：" + ex.Message);
+                    }
 
                     WriteRunLog("启动主进程：" + System.DateTime.Now.ToString());
                     string strMainProcess = Path.Combine(strApplicationStartPath, "ZENRELIN.exe");   //启动主程序            
@@ -237,6 +245,7 @@ namespace ZENRELIN_Update
                 catch (Exception ex)
                 {
                     WriteRunLog(string.Format("下载升级包【异常】：" + ex.Message));
+                    return;
                 }
 
                 WriteRunLog(string.Format("下载升级包-完成：" ));
@@ -368,9 +377,10 @@ namespace ZENRELIN_Update
         /// </summary>        
         public static void UnZip(string GzipFile, string dPath)
         {
+            ZipInputStream s = null;
             try
             {
-                ZipInputStream s = new ZipInputStream(System.IO.File.OpenRead(GzipFile));
+                s = new ZipInputStream(System.IO.File.OpenRead(GzipFile));
                 string strUnZipDir = Path.GetDirectoryName(dPath + "\\") + "\\";
                 if (!Directory.Exists(strUnZipDir))
                 {
@@ -420,6 +430,7 @@ namespace ZENRELIN_Update
                     catch (Exception ex)
                     {
                         WriteRunLog(string.Format("升级包解压缩【异常-内】：" + ex.Message));
+                        if (streamWriter != null) streamWriter.Close();
                     }
                 }
                 s.Close();
@@ -427,6 +438,7 @@ namespace ZENRELIN_Update
             catch (Exception ex)
             {
                 WriteRunLog(string.Format("升级包解压缩【异常】：" + ex.Message));
+                if (s != null) s.Close();
             }
         }
 
