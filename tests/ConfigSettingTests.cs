@@ -79,13 +79,13 @@ namespace Tests
         {
             Assert.Equal("广州", CityCodeOperate.GetEnableCityCode().strCityName);
 
-            CityCodeOperate.UpdataEnableCityCode(new CityCode { strCityCode = "101010300" });
+            Assert.True(CityCodeOperate.UpdataEnableCityCode(new CityCode { strCityCode = "101010300" }));
             Assert.Equal("北京", CityCodeOperate.GetEnableCityCode().strCityName);
 
             // substring rule: city together with its province or area anywhere in the text
-            CityCodeOperate.UpdataEnableCityCode("中国 四川省 成都市");
+            Assert.True(CityCodeOperate.UpdataEnableCityCode("中国 四川省 成都市"));
             Assert.Equal("101270113", CityCodeOperate.GetEnableCityCode().strCityCode);
-            CityCodeOperate.UpdataEnableCityCode("成都");
+            Assert.False(CityCodeOperate.UpdataEnableCityCode("成都"));
             Assert.Null(CityCodeOperate.GetEnableCityCode());
         }
 

@@ -72,6 +72,7 @@ namespace ConfigSetting{
                 foreach(XmlNode node in objNodes){
                     if(node.Attributes["code"].Value.ToString() == objData.strCityCode){
                         node.Attributes["select"].Value = "1";
+                        blnResult = true;
                         break;
                     }
                 }
@@ -112,6 +113,7 @@ namespace ConfigSetting{
                     // order wins.
                     if((objData.Contains(strProvinceName) && objData.Contains(strCityName))||(objData.Contains(strAreaName) && objData.Contains(strCityName))){
                         node.Attributes["select"].Value = "1";
+                        blnResult = true;
                         break;
                     }
                 }
