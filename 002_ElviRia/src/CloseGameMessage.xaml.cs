@@ -84,13 +84,13 @@ namespace ElviRia
             if (this.objGameInfoList != null && this.objGameInfoList.Count > 0)
             {
                 txtGameOne.Text = this.objGameInfoList[0];
-                // One entry fills only the first line; two fill the second; three fill the second
-                // and third.
+                // One entry fills only the first line; two fill the second; three or more fill the
+                // second and third.
                 if (this.objGameInfoList.Count == 2)
                 {
                     txtGameTwo.Text = this.objGameInfoList[1];
                 }
-                if (this.objGameInfoList.Count == 3)
+                if (this.objGameInfoList.Count >= 3)
                 {
                     txtGameTwo.Text = this.objGameInfoList[1];
                     txtGameThree.Text = this.objGameInfoList[2];

@@ -35,7 +35,7 @@ namespace ElviRia
         /// </summary>  
         private delegate int LowLevelKeyboardProcDelegate(int nCode, int wParam, ref KBDLLHOOKSTRUCT lParam);
 
-        [DllImport("user32.dll", EntryPoint = "SetWindowsHookEx")]
+        [DllImport("user32.dll", EntryPoint = "SetWindowsHookEx", SetLastError = true)]
         static extern IntPtr SetWindowsHookEx(int idHook, LowLevelKeyboardProcDelegate lpfn, IntPtr hMod, int dwThreadId);
 
         [DllImport("user32.dll", EntryPoint = "UnhookWindowsHookEx")]
