@@ -217,7 +217,10 @@ namespace ZENRELIN_Update
                 Process[] objProcessArray = System.Diagnostics.Process.GetProcessesByName(strTemp);
                 if (objProcessArray.Length > 0)
                 {
-                    objProcessArray[0].Kill();
+                    foreach (Process objProcess in objProcessArray)
+                    {
+                        objProcess.Kill();
+                    }
                     WriteRunLog(string.Format("关闭进程{0}：{1}",strTemp,System.DateTime.Now.ToString()));
                     
                 }
