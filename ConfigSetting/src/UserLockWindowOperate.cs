@@ -42,7 +42,7 @@ namespace ConfigSetting{
             xPathFile.XmlResolver = null;
             xPathFile.Load(strConfigFile);
             XmlNode node = xPathFile.SelectSingleNode(ConstObject.strXmlBaseRoot + (blnIsShutDown ? "/ShutDown" : "/LockWindow"));
-            ServerLocmObject objLock = blnIsShutDown ? objData.ObjShutDown : objData.ObjLockWindow;
+            ServerLockObject objLock = blnIsShutDown ? objData.ObjShutDown : objData.ObjLockWindow;
             objLock.BlnIsAction = true;
             node.Attributes["time"].Value = objLock.ObjDateTime.ToString("yyyy-MM-dd HH:mm:ss");
             node.Attributes["action"].Value = "1";
@@ -74,7 +74,7 @@ namespace ConfigSetting{
         /// </summary>
         /// <param name="node"></param>
         /// <param name="objLock"></param>
-        private static void ReadLockObject(XmlNode node, ServerLocmObject objLock){
+        private static void ReadLockObject(XmlNode node, ServerLockObject objLock){
             objLock.BlnIsAction = node.Attributes["action"].Value == "1";
             string strTime = node.Attributes["time"].Value;
             if(!string.IsNullOrEmpty(strTime)){

@@ -52,7 +52,7 @@ namespace ConfigSetting.Comm{
     /// <summary>
     /// 锁定类
     /// </summary>
-    public class ServerLocmObject{
+    public class ServerLockObject{
         #region attribute
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace ConfigSetting.Comm{
         /// <summary>
         ///  关机类
         /// </summary>
-        public ServerLocmObject ObjShutDown{
+        public ServerLockObject ObjShutDown{
             // Both lock objects are created up front, so they are non-null unless a caller assigns
             // null.
             get { return objShutDown; }
@@ -120,7 +120,7 @@ namespace ConfigSetting.Comm{
         /// <summary>
         /// 锁屏类
         /// </summary>
-        public ServerLocmObject ObjLockWindow{
+        public ServerLockObject ObjLockWindow{
             get { return objLockWindow; }
             set { objLockWindow = value; }
         }
@@ -130,12 +130,12 @@ namespace ConfigSetting.Comm{
         /// <summary>
         ///  关机类
         /// </summary>
-        private ServerLocmObject objShutDown = new ServerLocmObject();
+        private ServerLockObject objShutDown = new ServerLockObject();
 
         /// <summary>
         /// 锁屏类
         /// </summary>
-        private ServerLocmObject objLockWindow = new ServerLocmObject();
+        private ServerLockObject objLockWindow = new ServerLockObject();
         #endregion
     }
 }
