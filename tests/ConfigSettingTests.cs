@@ -36,7 +36,7 @@ namespace Tests
         [Fact]
         public void Accounts_RenameKnownType_UnknownTypeChangesNothing()
         {
-            AccountOperate.UpdataAccountInfoTmp(new List<Account>
+            AccountOperate.UpdataAccountInfo(new List<Account>
             {
                 new Account { StrType = "0", StrName = "AB12" },
                 new Account { StrType = "7", StrName = "XX" }
@@ -125,7 +125,7 @@ namespace Tests
         {
             KeepEyeMinute objEye = KeepEyeSettingOperate.GetKeepEyeMinuteConfig();
             Assert.False(objEye.BlnEnable);
-            KeepEyeSettingOperate.UpdataKeeyEyeMinuteConfig(new KeepEyeMinute { BlnEnable = true, IUseTime = 30, IRestTime = 8 });
+            KeepEyeSettingOperate.UpdataKeepEyeMinuteConfig(new KeepEyeMinute { BlnEnable = true, IUseTime = 30, IRestTime = 8 });
 
             KeepEyeMinute objRead = KeepEyeSettingOperate.GetKeepEyeMinuteConfig();
             Assert.True(objRead.BlnEnable);

@@ -108,7 +108,7 @@ namespace WelreTro
             try
             {
                 Account objInfo = new Account { StrType = objAccount.StrType, StrName = MD5Encrypt(objAccount.StrName) };
-                AccountOperate.UpdataAccountInfoTmp(new List<Account> { objInfo });
+                AccountOperate.UpdataAccountInfo(new List<Account> { objInfo });
                 return true;
             }
             catch (Exception ex)

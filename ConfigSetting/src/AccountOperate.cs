@@ -42,7 +42,7 @@ namespace ConfigSetting{
         /// 更新账户信息
         /// </summary>
         /// <param name="objType"></param>
-        public static void UpdataAccountInfoTmp(List<Account> objType){
+        public static void UpdataAccountInfo(List<Account> objType){
             // A null list does nothing and leaves the file untouched.
             if(objType!=null){
                 StaticFunction.WriteRunLog("进入UpdataAccountInfo");

@@ -33,7 +33,7 @@ namespace ConfigSetting{
         /// 保存护眼时间配置
         /// </summary>
         /// <param name="objData"></param>
-        public static void UpdataKeeyEyeMinuteConfig(KeepEyeMinute objData){
+        public static void UpdataKeepEyeMinuteConfig(KeepEyeMinute objData){
             string strConfigFile = Path.Combine(ConstObject.strApplicationStartPath, ConstObject.strConfigFile_KeepEyeMinute);
             XmlDocument xPathFile = new XmlDocument();
             xPathFile.XmlResolver = null;

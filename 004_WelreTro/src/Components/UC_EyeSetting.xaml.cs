@@ -62,7 +62,7 @@ namespace WelreTro.Components
             keepeyeModel.IRestTime = iRestTime;
             keepeyeModel.IUseTime = iUserTime;
             keepeyeModel.BlnEnable = blnIsCtrlEnable;
-            ConfigSetting.KeepEyeSettingOperate.UpdataKeeyEyeMinuteConfig(keepeyeModel);
+            ConfigSetting.KeepEyeSettingOperate.UpdataKeepEyeMinuteConfig(keepeyeModel);
         }
 
         public void SetCtrlValue() 
