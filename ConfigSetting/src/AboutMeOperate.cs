@@ -27,7 +27,6 @@ namespace ConfigSetting{
             XmlNode nodeMain = xPathFile.SelectSingleNode(ConstObject.strXmlBaseRoot);
 
             if((nodeMain != null)&&(nodeMain.ChildNodes.Count>0)){
-                objInfo = new AboutMe();
                 foreach(XmlNode node in nodeMain.ChildNodes){
                     // Only the five known child names are read. Other children are ignored, and a
                     // repeated name keeps its last value.

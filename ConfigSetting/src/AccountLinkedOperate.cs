@@ -29,7 +29,7 @@ namespace ConfigSetting{
             // right after RemoveChild is needed because the child list changes under the
             // enumerator.
             foreach(XmlNode node in nodeMain.ChildNodes){
-                if(node.Attributes[ConstObject.strXmlAttribute_type].Value.ToString() == objData.objType.ToString()){
+                if(node.Attributes[ConstObject.strXmlAttribute_type].Value == objData.objType.ToString()){
                     nodeMain.RemoveChild(node);
                     break;
                 }
@@ -56,12 +56,12 @@ namespace ConfigSetting{
 
                     // An empty type leaves objType at the enum's zero value. A name not defined in
                     // LinkedType makes Enum.Parse throw.
-                    string strTmpType = node.Attributes[ConstObject.strXmlAttribute_type].Value.ToString();
+                    string strTmpType = node.Attributes[ConstObject.strXmlAttribute_type].Value;
                     if(!string.IsNullOrEmpty(strTmpType)){
                         objInfo.objType = (LinkedType)Enum.Parse(typeof(LinkedType) , strTmpType);
                     }
                     // Every item must carry an ID attribute.
-                    objInfo.strNumber =  node.Attributes["ID"].Value.ToString();
+                    objInfo.strNumber =  node.Attributes["ID"].Value;
                     objTypeList.Add(objInfo);
                 }
             }
@@ -77,7 +77,6 @@ namespace ConfigSetting{
             // Exceptions from Load are not caught and reach the caller. Inside the try, any
             // failure returns false and leaves the file unsaved.
             bool blnResultFlat = false;
-            List<AccountLinked> objTypeList = new List<AccountLinked>();
             string strConfigFile = Path.Combine(ConstObject.strApplicationStartPath , ConstObject.strConfigFile_LinkedSetting);
             XmlDocument xPathFile = new XmlDocument();
             xPathFile.XmlResolver = null;
@@ -100,7 +99,7 @@ namespace ConfigSetting{
                 }
                 xPathFile.Save(strConfigFile);
                 blnResultFlat = true;
-            }catch(Exception ex){
+            }catch(Exception){
                 
             }
             return blnResultFlat;
@@ -120,7 +119,7 @@ namespace ConfigSetting{
             // through objNodeTmp. objNodeTmp is left unchanged when nothing matches.
             bool blnResult = false;
             foreach(XmlNode node in objNode){
-                if(node.Attributes[ConstObject.strXmlAttribute_type].Value.ToString() == objLinked.objType.ToString()){
+                if(node.Attributes[ConstObject.strXmlAttribute_type].Value == objLinked.objType.ToString()){
                     blnResult = true;
                     objNodeTmp = node;
                     break;

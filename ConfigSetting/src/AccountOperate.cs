@@ -30,8 +30,8 @@ namespace ConfigSetting{
             if(nodeMain.ChildNodes.Count>0){
                 foreach(XmlNode node in nodeMain.ChildNodes){
                     Account objInfo = new  Account();
-                    objInfo.StrType = node.Attributes[ConstObject.strXmlAttribute_type].Value.ToString();
-                    objInfo.StrName = node.Attributes[ConstObject.strXmlAttribute_name].Value.ToString();
+                    objInfo.StrType = node.Attributes[ConstObject.strXmlAttribute_type].Value;
+                    objInfo.StrName = node.Attributes[ConstObject.strXmlAttribute_name].Value;
                     objAccountList.Add(objInfo);
                 }
             }
@@ -57,7 +57,7 @@ namespace ConfigSetting{
                 if(nodeMain.ChildNodes.Count > 0){
                     foreach(Account item in objType){
                         foreach(XmlNode node in nodeMain.ChildNodes){
-                            if(node.Attributes[ConstObject.strXmlAttribute_type].Value.ToString() == item.StrType){
+                            if(node.Attributes[ConstObject.strXmlAttribute_type].Value == item.StrType){
                                 node.Attributes[ConstObject.strXmlAttribute_name].Value = item.StrName;
                                 break;
                             }

@@ -31,16 +31,16 @@ namespace ConfigSetting{
                         // Items with type "captur" fill the screen capture settings. Every other
                         // type goes to the video settings, so with several such items the last one
                         // read wins.
-                        if(node.Attributes[ConstObject.strXmlAttribute_type].Value.ToString() == "captur"){
+                        if(node.Attributes[ConstObject.strXmlAttribute_type].Value == "captur"){
                             // Any enable value other than "0" counts as enabled.
-                            objResult.ObjCapture.BlnEnable = node.Attributes["enable"].Value.ToString() =="0"?false:true;
+                            objResult.ObjCapture.BlnEnable = node.Attributes["enable"].Value =="0"?false:true;
                             // clear and autotime must be integer text, or int.Parse throws.
-                            objResult.ObjCapture.IClearTime = int.Parse(node.Attributes["clear"].Value.ToString());
-                            objResult.ObjCapture.IAutoTime = int.Parse(node.Attributes["autotime"].Value.ToString());
+                            objResult.ObjCapture.IClearTime = int.Parse(node.Attributes["clear"].Value);
+                            objResult.ObjCapture.IAutoTime = int.Parse(node.Attributes["autotime"].Value);
                         }else{
-                            objResult.ObjVedio.BlnEnable = node.Attributes["enable"].Value.ToString()=="0"?false:true;
-                            objResult.ObjVedio.IClearTime = int.Parse(node.Attributes["clear"].Value.ToString());
-                            objResult.ObjVedio.IAutoTime = int.Parse(node.Attributes["autotime"].Value.ToString());
+                            objResult.ObjVedio.BlnEnable = node.Attributes["enable"].Value=="0"?false:true;
+                            objResult.ObjVedio.IClearTime = int.Parse(node.Attributes["clear"].Value);
+                            objResult.ObjVedio.IAutoTime = int.Parse(node.Attributes["autotime"].Value);
                         }
                     }
                 }
@@ -51,12 +51,12 @@ namespace ConfigSetting{
                 // default values.
                 if(objClear != null){
                     // Type must be an integer attribute on the Clear node.
-                    objResult.ObjClearSetting.IClearType = int.Parse(objClear.Attributes["Type"].Value.ToString());
+                    objResult.ObjClearSetting.IClearType = int.Parse(objClear.Attributes["Type"].Value);
                     foreach(XmlNode node in objClear.ChildNodes){
-                        if(node.Attributes[ConstObject.strXmlAttribute_type].Value.ToString() == "captur"){
-                            objResult.ObjClearSetting.IImageParam = int.Parse(node.Attributes["param"].Value.ToString());
+                        if(node.Attributes[ConstObject.strXmlAttribute_type].Value == "captur"){
+                            objResult.ObjClearSetting.IImageParam = int.Parse(node.Attributes["param"].Value);
                         }else{
-                            objResult.ObjClearSetting.IVedioPatam = int.Parse(node.Attributes["param"].Value.ToString());
+                            objResult.ObjClearSetting.IVedioPatam = int.Parse(node.Attributes["param"].Value);
                         }
                     }
                 }
@@ -65,19 +65,19 @@ namespace ConfigSetting{
                 if(objClear != null){
                     // Enable is capitalised here, unlike the item attribute enable. XML attribute
                     // names are case-sensitive.
-                    objResult.ObjAutoSetting.BlnIsEnable = objClear.Attributes["Enable"].Value.ToString() =="0"?false:true;
+                    objResult.ObjAutoSetting.BlnIsEnable = objClear.Attributes["Enable"].Value =="0"?false:true;
                     foreach(XmlNode node in objClear.ChildNodes){
-                        if(node.Attributes[ConstObject.strXmlAttribute_type].Value.ToString() == "captur"){
-                            objResult.ObjAutoSetting.IImageParam = int.Parse(node.Attributes["param"].Value.ToString());
+                        if(node.Attributes[ConstObject.strXmlAttribute_type].Value == "captur"){
+                            objResult.ObjAutoSetting.IImageParam = int.Parse(node.Attributes["param"].Value);
                         }else{
-                            objResult.ObjAutoSetting.IVedioParam = int.Parse(node.Attributes["param"].Value.ToString());
+                            objResult.ObjAutoSetting.IVedioParam = int.Parse(node.Attributes["param"].Value);
                         }
                     }
                 }
 
                 objClear = xPathFile.SelectSingleNode(ConstObject.strXmlBaseRoot + "/Updata");
                 if(objClear != null){
-                    objResult.ObjBaseSetting.BlnIsUpdata = objClear.Attributes["Enable"].Value.ToString() =="0"?false:true;
+                    objResult.ObjBaseSetting.BlnIsUpdata = objClear.Attributes["Enable"].Value =="0"?false:true;
                 }
             }
             return objResult;
@@ -100,7 +100,7 @@ namespace ConfigSetting{
                     foreach(XmlNode node in objNodes){
                         // Uses the same type split as the reader: "captur" gets the capture
                         // values, and every other item gets the video values.
-                        if(node.Attributes[ConstObject.strXmlAttribute_type].Value.ToString() == "captur"){
+                        if(node.Attributes[ConstObject.strXmlAttribute_type].Value == "captur"){
                             // Booleans are stored as "1" or "0", which the reader turns back into
                             // true for anything but "0".
                             node.Attributes["enable"].Value = objASS.ObjCapture.BlnEnable?"1":"0";
@@ -118,7 +118,7 @@ namespace ConfigSetting{
                 if(objClear != null){
                     objClear.Attributes["Type"].Value = objASS.ObjClearSetting.IClearType.ToString();
                     foreach(XmlNode node in objClear.ChildNodes){
-                        if(node.Attributes[ConstObject.strXmlAttribute_type].Value.ToString() == "captur"){
+                        if(node.Attributes[ConstObject.strXmlAttribute_type].Value == "captur"){
                             node.Attributes["param"].Value = objASS.ObjClearSetting.IImageParam.ToString();
                         }else{
                             node.Attributes["param"].Value = objASS.ObjClearSetting.IVedioPatam.ToString();
@@ -129,7 +129,7 @@ namespace ConfigSetting{
                 if(objClear != null){
                     objClear.Attributes["Enable"].Value = objASS.ObjAutoSetting.BlnIsEnable?"1":"0";
                     foreach(XmlNode node in objClear.ChildNodes){
-                        if(node.Attributes[ConstObject.strXmlAttribute_type].Value.ToString() == "captur"){
+                        if(node.Attributes[ConstObject.strXmlAttribute_type].Value == "captur"){
                             node.Attributes["param"].Value = objASS.ObjAutoSetting.IImageParam.ToString();
                         }else{
                             node.Attributes["param"].Value = objASS.ObjAutoSetting.IVedioParam.ToString();

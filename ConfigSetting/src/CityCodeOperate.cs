@@ -28,14 +28,14 @@ namespace ConfigSetting{
             XmlNodeList objNodes = xPathFile.SelectNodes(ConstObject.strXmlBaseRoot + "/"+ConstObject.strXmlNodeItemInnerText);
             if(objNodes != null){
                 foreach(XmlNode node in objNodes){
-                    if(node.Attributes["select"].Value.ToString() == "1"){
+                    if(node.Attributes["select"].Value == "1"){
                         objResult = new CityCode();
-                        objResult.strProvinceName = node.Attributes["province"].Value.ToString();
-                        objResult.strCityName = node.Attributes["city"].Value.ToString();
-                        objResult.strAreaName = node.Attributes["area"].Value.ToString();
-                        objResult.strCityCode = node.Attributes["code"].Value.ToString();
+                        objResult.strProvinceName = node.Attributes["province"].Value;
+                        objResult.strCityName = node.Attributes["city"].Value;
+                        objResult.strAreaName = node.Attributes["area"].Value;
+                        objResult.strCityCode = node.Attributes["code"].Value;
                         // level must be integer text, or int.Parse throws.
-                        objResult.iLevel = int.Parse(node.Attributes["level"].Value.ToString());
+                        objResult.iLevel = int.Parse(node.Attributes["level"].Value);
                         objResult.blnSelect = true;
                         break;
                     }
@@ -63,14 +63,14 @@ namespace ConfigSetting{
                 foreach(XmlNode node in objNodes){
                     // Only the first selected item is cleared, so the file is expected to hold at
                     // most one.
-                    if(node.Attributes["select"].Value.ToString() == "1"){
+                    if(node.Attributes["select"].Value == "1"){
                         node.Attributes["select"].Value = "0";
                         break;
                     }
                 }
 
                 foreach(XmlNode node in objNodes){
-                    if(node.Attributes["code"].Value.ToString() == objData.strCityCode){
+                    if(node.Attributes["code"].Value == objData.strCityCode){
                         node.Attributes["select"].Value = "1";
                         blnResult = true;
                         break;
@@ -98,16 +98,16 @@ namespace ConfigSetting{
             XmlNodeList objNodes = xPathFile.SelectNodes(ConstObject.strXmlBaseRoot + "/"+ConstObject.strXmlNodeItemInnerText);
             if(objNodes != null){
                 foreach(XmlNode node in objNodes){
-                    if(node.Attributes["select"].Value.ToString() == "1"){
+                    if(node.Attributes["select"].Value == "1"){
                         node.Attributes["select"].Value = "0";
                         break;
                     }
                 }
 
                 foreach(XmlNode node in objNodes){
-                    string strProvinceName = node.Attributes["province"].Value.ToString();
-                    string strCityName = node.Attributes["city"].Value.ToString();
-                    string strAreaName = node.Attributes["area"].Value.ToString();
+                    string strProvinceName = node.Attributes["province"].Value;
+                    string strCityName = node.Attributes["city"].Value;
+                    string strAreaName = node.Attributes["area"].Value;
                     // These are substring tests. With province "A" and city "B", an input "A B C"
                     // matches. An empty name attribute matches any input. The first hit in file
                     // order wins.
