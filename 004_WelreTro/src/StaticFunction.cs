@@ -39,7 +39,7 @@ namespace WelreTro
         #endregion
 
         /// <summary>
-        /// 密码加密密钥（与孩子端MainWindow.MD5Encrypt相同）
+        /// 密码加密密钥（与孩子端MainWindow.DESEncrypt相同）
         /// </summary>
         private const string strDesKey = "CHANGEME";
 

@@ -186,7 +186,7 @@ namespace ElviRia
             {
                 ctrl_PSWD.Password = strPassword;
             }
-            string strPW = MD5Encrypt(ctrl_PSWD.Password);
+            string strPW = DESEncrypt(ctrl_PSWD.Password);
             if (blnCheckPassword(strPW))
             {
                 UserLockWindows userLockWindow = ConfigSetting.UserLockWindowOperate.GetUserLockWindowObject();
@@ -299,7 +299,7 @@ namespace ElviRia
         /// </summary>
         /// <param name="strText"></param>
         /// <returns></returns>
-        public static string MD5Encrypt(string strText)
+        public static string DESEncrypt(string strText)
         {
             string sKey = "CHANGEME";
             DESCryptoServiceProvider des = new DESCryptoServiceProvider();

@@ -141,7 +141,7 @@ namespace ElviRia
         {
             // Only the parent's password (account type "0"), compared encrypted, leaves the lock
             // screen; any other input clears the box.
-            string strPW = MainWindow.MD5Encrypt(this.txtPW.Password);
+            string strPW = MainWindow.DESEncrypt(this.txtPW.Password);
             if (AccountOperate.GetAccountInfoList().Any(c => c.StrType == "0" && c.StrName == strPW))
             {
                 this.UnhookWindowsHookEx();
