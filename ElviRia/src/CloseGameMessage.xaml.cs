@@ -100,7 +100,7 @@ namespace ElviRia
             if (this.objTimer == null)
             {
                 this.objTimer = new DispatcherTimer();
-                this.objTimer.Interval = TimeSpan.FromSeconds(1D);
+                this.objTimer.Interval = TimeSpan.FromSeconds(1);
                 this.objTimer.Tick += new EventHandler(this.objTimer_Tick);
             }
             this.objTimer.Start();

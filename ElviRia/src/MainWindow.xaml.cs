@@ -315,7 +315,6 @@ namespace ElviRia
             {
                 ret.AppendFormat("{0:X2}", b);
             }
-            ret.ToString();
             return ret.ToString();
         }
         private bool blnCheckPassword(string strPW)

@@ -85,8 +85,6 @@ namespace ElviRia
         /// </summary>
         private void InitData()
         {
-            string Path = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
-            
             BitmapImage objBitImg = new BitmapImage(new Uri(System.IO.Path.Combine(ConstObject.strApplicationStartPath, "Resource/Images/Logo/Clogo.png"), UriKind.RelativeOrAbsolute));
             this.ctrlCLogo.Source = objBitImg;
             this.HGctrl.Source = System.IO.Path.Combine(ConstObject.strApplicationStartPath, "Resource/Images/Control/M05.gif");
