@@ -22,7 +22,7 @@ namespace ZENRELIN_Update
 
         private static string strApplicationStartPath = string.Empty;
         private static string strURL = string.Empty;                //升级文件下载地址
-        private static string strRarPath = string.Empty;            //升级包存放地址
+        private static string strZipPath = string.Empty;            //升级包存放地址
         private static string strNewVersion = string.Empty;         //升级包版本号
 
         #region Function
@@ -82,12 +82,12 @@ namespace ZENRELIN_Update
             if(!string.IsNullOrEmpty(strNewVersion))
             {
                 //AboutMe.xml ProductVersion
-                string strAboutMeFilePath = System.IO.Path.Combine(strApplicationStartPath, "Config\\AboutMe.xml");
-                UpdataXMLFile(strAboutMeFilePath, "/root/ProductVersion", strNewVersion,false,"");
+                string strConfigFilePath = System.IO.Path.Combine(strApplicationStartPath, "Config\\AboutMe.xml");
+                UpdataXMLFile(strConfigFilePath, "/root/ProductVersion", strNewVersion,false,"");
 
                 //SysSetting.xml Version Number
-                strAboutMeFilePath = System.IO.Path.Combine(strApplicationStartPath, "Config\\SysSetting.xml");
-                UpdataXMLFile(strAboutMeFilePath, "/root/BaseInfo/Version", strNewVersion, true, "Number"); 
+                strConfigFilePath = System.IO.Path.Combine(strApplicationStartPath, "Config\\SysSetting.xml");
+                UpdataXMLFile(strConfigFilePath, "/root/BaseInfo/Version", strNewVersion, true, "Number"); 
             }
         }
 
@@ -212,16 +212,16 @@ namespace ZENRELIN_Update
         private static void StopCurrentMainProcess()
         {
             string[] strProcessArray = { "ZENRELIN", "sysguard" };
-            foreach(string strTemp in strProcessArray)
+            foreach(string strProcessName in strProcessArray)
             {                
-                Process[] objProcessArray = System.Diagnostics.Process.GetProcessesByName(strTemp);
+                Process[] objProcessArray = System.Diagnostics.Process.GetProcessesByName(strProcessName);
                 if (objProcessArray.Length > 0)
                 {
                     foreach (Process objProcess in objProcessArray)
                     {
                         objProcess.Kill();
                     }
-                    WriteRunLog(string.Format("关闭进程{0}：{1}",strTemp,System.DateTime.Now.ToString()));
+                    WriteRunLog(string.Format("关闭进程{0}：{1}",strProcessName,System.DateTime.Now.ToString()));
                     
                 }
             }
@@ -238,11 +238,11 @@ namespace ZENRELIN_Update
                 try
                 {
                     string strFileName = Path.GetFileName(strURL);
-                    strRarPath = System.IO.Path.Combine(strApplicationStartPath, string.Format("UPDATA\\{0}", strFileName));
+                    strZipPath = System.IO.Path.Combine(strApplicationStartPath, string.Format("UPDATA\\{0}", strFileName));
 
                     WebClient objWebClient = new WebClient();
                     WriteRunLog(string.Format("下载升级包[{0}]-开始：", strFileName));
-                    objWebClient.DownloadFile(strURL, strRarPath);
+                    objWebClient.DownloadFile(strURL, strZipPath);
                     objWebClient.DownloadFileCompleted += new AsyncCompletedEventHandler(webClient_DownloadFileCompleted);
                 }
                 catch (Exception ex)
@@ -255,7 +255,7 @@ namespace ZENRELIN_Update
 
                 System.Threading.Thread.Sleep(TimeSpan.FromSeconds(10));
                 
-                UnZip(strRarPath, Path.GetDirectoryName(strRarPath));
+                UnZip(strZipPath, Path.GetDirectoryName(strZipPath));
                 
             }
         }
@@ -265,7 +265,7 @@ namespace ZENRELIN_Update
         {
             WriteRunLog(string.Format("下载升级包-完成："));
             System.Threading.Thread.Sleep(TimeSpan.FromSeconds(10));
-            UnZip(strRarPath, Path.GetDirectoryName(strRarPath));
+            UnZip(strZipPath, Path.GetDirectoryName(strZipPath));
         }
 
         public static void WriteRunLog(string strMessage)
@@ -300,9 +300,9 @@ namespace ZENRELIN_Update
         /// <summary>
         /// 文件打包
         /// </summary>        
-        public static void DoZip(List<System.IO.FileInfo> filenames, string GzipFileName, int CompressionLevel, int SleepTimer)
+        public static void DoZip(List<System.IO.FileInfo> filenames, string ZipFileName, int CompressionLevel, int SleepTimer)
         {
-            ZipOutputStream OutputStream = new ZipOutputStream(System.IO.File.Create(GzipFileName));
+            ZipOutputStream OutputStream = new ZipOutputStream(System.IO.File.Create(ZipFileName));
             try
             {
                 OutputStream.SetLevel(CompressionLevel);
@@ -338,9 +338,9 @@ namespace ZENRELIN_Update
         /// <summary>
         /// 文件打包
         /// </summary>        
-        public static void DoZip(List<string> filenames, string GzipFileName, int CompressionLevel, int SleepTimer)
+        public static void DoZip(List<string> filenames, string ZipFileName, int CompressionLevel, int SleepTimer)
         {
-            ZipOutputStream OutputStream = new ZipOutputStream(System.IO.File.Create(GzipFileName));
+            ZipOutputStream OutputStream = new ZipOutputStream(System.IO.File.Create(ZipFileName));
             try
             {
                 OutputStream.SetLevel(CompressionLevel);
@@ -378,12 +378,12 @@ namespace ZENRELIN_Update
         /// <summary>
         /// 文件解压压缩
         /// </summary>        
-        public static void UnZip(string GzipFile, string dPath)
+        public static void UnZip(string ZipFileName, string dPath)
         {
             ZipInputStream s = null;
             try
             {
-                s = new ZipInputStream(System.IO.File.OpenRead(GzipFile));
+                s = new ZipInputStream(System.IO.File.OpenRead(ZipFileName));
                 string strUnZipDir = Path.GetDirectoryName(dPath + "\\") + "\\";
                 if (!Directory.Exists(strUnZipDir))
                 {
