@@ -179,7 +179,7 @@ namespace ZENRELIN_Update
                             XmlNode objRoot = objXML.SelectSingleNode("/root");
                             if(objRoot!=null)
                             {
-                                strNewVersion = objRoot.Attributes["version"].Value.ToString();                             
+                                strNewVersion = objRoot.Attributes["version"].Value;                             
                             }
 
                             XmlNodeList objNodeList = objXML.SelectNodes("/root/item");
@@ -188,9 +188,9 @@ namespace ZENRELIN_Update
                                 foreach(XmlNode objNode in objNodeList)
                                 {
                                     UpdataFileInfo objItem = new UpdataFileInfo();
-                                    objItem.strFileName = objNode.Attributes["name"].Value.ToString();
-                                    string strPath = objNode.Attributes["path"].Value.ToString();
-                                    objItem.strType = objNode.Attributes["type"].Value.ToString();
+                                    objItem.strFileName = objNode.Attributes["name"].Value;
+                                    string strPath = objNode.Attributes["path"].Value;
+                                    objItem.strType = objNode.Attributes["type"].Value;
                                     objItem.strBasePath = Path.Combine(objInfo.FullName, objItem.strFileName);
                                     objItem.strDesPath = string.IsNullOrEmpty(strPath) ? Path.Combine(strApplicationStartPath, objItem.strFileName) : Path.Combine(strApplicationStartPath, strPath);
                                     if (System.IO.File.Exists(objItem.strBasePath))
@@ -247,11 +247,11 @@ namespace ZENRELIN_Update
                 }
                 catch (Exception ex)
                 {
-                    WriteRunLog(string.Format("下载升级包【异常】：" + ex.Message));
+                    WriteRunLog("下载升级包【异常】：" + ex.Message);
                     return;
                 }
 
-                WriteRunLog(string.Format("下载升级包-完成：" ));
+                WriteRunLog("下载升级包-完成：");
 
                 System.Threading.Thread.Sleep(TimeSpan.FromSeconds(10));
                 
@@ -263,7 +263,7 @@ namespace ZENRELIN_Update
 
         private static void webClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            WriteRunLog(string.Format("下载升级包-完成："));
+            WriteRunLog("下载升级包-完成：");
             System.Threading.Thread.Sleep(TimeSpan.FromSeconds(10));
             UnZip(strZipPath, Path.GetDirectoryName(strZipPath));
         }
@@ -389,8 +389,7 @@ namespace ZENRELIN_Update
                 {
                     Directory.CreateDirectory(strUnZipDir);
                 }
-                string rootPath = strUnZipDir;
-                string strFullRoot = Path.GetFullPath(rootPath);
+                string strFullRoot = Path.GetFullPath(strUnZipDir);
                 byte[] data = new byte[2048];
                 int size = 2048;
                 ZipEntry theEntry = null;
@@ -399,7 +398,7 @@ namespace ZENRELIN_Update
                 {
                     try
                     {
-                        string strPath = Path.GetFullPath(rootPath + theEntry.Name.Replace('/', '\\'));
+                        string strPath = Path.GetFullPath(strUnZipDir + theEntry.Name.Replace('/', '\\'));
                         if (!strPath.StartsWith(strFullRoot, StringComparison.OrdinalIgnoreCase))
                         {
                             continue;
@@ -432,7 +431,7 @@ namespace ZENRELIN_Update
                     }
                     catch (Exception ex)
                     {
-                        WriteRunLog(string.Format("升级包解压缩【异常-内】：" + ex.Message));
+                        WriteRunLog("升级包解压缩【异常-内】：" + ex.Message);
                         if (streamWriter != null) streamWriter.Close();
                     }
                 }
@@ -440,7 +439,7 @@ namespace ZENRELIN_Update
             }
             catch (Exception ex)
             {
-                WriteRunLog(string.Format("升级包解压缩【异常】：" + ex.Message));
+                WriteRunLog("升级包解压缩【异常】：" + ex.Message);
                 if (s != null) s.Close();
             }
         }
