@@ -58,7 +58,7 @@ namespace WelreTro
         /// </summary>
         /// <param name="strText"></param>
         /// <returns></returns>
-        public static string MD5Decrypt(string strText)
+        public static string DESDecrypt(string strText)
         {
             byte[] bytInput = new byte[strText.Length / 2];
             for (int i = 0; i < bytInput.Length; i++)
@@ -74,7 +74,7 @@ namespace WelreTro
         /// </summary>
         /// <param name="strText"></param>
         /// <returns></returns>
-        private static string MD5Encrypt(string strText)
+        private static string DESEncrypt(string strText)
         {
             byte[] bytInput = Encoding.Default.GetBytes(strText);
             byte[] bytOutput = CreateDes().CreateEncryptor().TransformFinalBlock(bytInput, 0, bytInput.Length);
@@ -107,7 +107,7 @@ namespace WelreTro
         {
             try
             {
-                Account objInfo = new Account { StrType = objAccount.StrType, StrName = MD5Encrypt(objAccount.StrName) };
+                Account objInfo = new Account { StrType = objAccount.StrType, StrName = DESEncrypt(objAccount.StrName) };
                 AccountOperate.UpdataAccountInfo(new List<Account> { objInfo });
                 return true;
             }

@@ -32,7 +32,7 @@ namespace WelreTro.Components {
                     }
                     else
                     {
-                        strOldPW = StaticFunction.MD5Decrypt(pwaccount.StrName);
+                        strOldPW = StaticFunction.DESDecrypt(pwaccount.StrName);
                         break;
                     }
                 }

@@ -58,7 +58,7 @@ namespace WelreTro.Components
                         break;
                     }
 
-                    strPW = StaticFunction.MD5Decrypt(acc.StrName);
+                    strPW = StaticFunction.DESDecrypt(acc.StrName);
                     break;
                 }
             }
