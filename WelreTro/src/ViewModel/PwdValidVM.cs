@@ -82,7 +82,7 @@ namespace WelreTro.ViewModel
         /// <summary>
         /// 查杀相关进程
         /// </summary>
-        private void skillChild()
+        private void killChild()
         {
             string[] strProcName ={ "ZENRELIN", "sysguard" };
             foreach (string x in strProcName)
@@ -99,7 +99,7 @@ namespace WelreTro.ViewModel
         /// </summary>
         private void confirmCallbck()
         {
-            skillChild();
+            killChild();
             MainWindow.Visibility = Visibility.Hidden;
             MainWindow.ShowInTaskbar = false;
             ConstObject.mainv_New = new Views.NewWindowUI();
