@@ -152,23 +152,23 @@ namespace WelreTro.Views
 
                 objNotifyIcon.Visible = true;
                 objNotifyIcon.ShowBalloonTip(1000);
-                objNotifyIcon.Click += item1_Click;
+                objNotifyIcon.Click += itemDisplayUI_Click;
                 objNotifyIcon.MouseClick += new System.Windows.Forms.MouseEventHandler(notifyIcon_MouseClick);
 
 
-                System.Windows.Forms.MenuItem item1 = new System.Windows.Forms.MenuItem(this.FindResource("mainV.menuDisplayUI").ToString());
-                item1.Click += item1_Click;
+                System.Windows.Forms.MenuItem itemDisplayUI = new System.Windows.Forms.MenuItem(this.FindResource("mainV.menuDisplayUI").ToString());
+                itemDisplayUI.Click += itemDisplayUI_Click;
 
-                System.Windows.Forms.MenuItem item3 = new System.Windows.Forms.MenuItem(this.FindResource("mainV.error").ToString());
-                item3.Click += item3_Click;
+                System.Windows.Forms.MenuItem itemFeedback = new System.Windows.Forms.MenuItem(this.FindResource("mainV.error").ToString());
+                itemFeedback.Click += itemFeedback_Click;
 
-                System.Windows.Forms.MenuItem item4 = new System.Windows.Forms.MenuItem(this.FindResource("mainV.aboutme").ToString());
-                item4.Click += item4_Click;
+                System.Windows.Forms.MenuItem itemAboutMe = new System.Windows.Forms.MenuItem(this.FindResource("mainV.aboutme").ToString());
+                itemAboutMe.Click += itemAboutMe_Click;
 
-                System.Windows.Forms.MenuItem item2 = new System.Windows.Forms.MenuItem(this.FindResource("mainV.quit").ToString());
-                item2.Click += item2_Click;
+                System.Windows.Forms.MenuItem itemQuit = new System.Windows.Forms.MenuItem(this.FindResource("mainV.quit").ToString());
+                itemQuit.Click += itemQuit_Click;
 
-                System.Windows.Forms.MenuItem[] items = { item1, item3, item4, item2 };
+                System.Windows.Forms.MenuItem[] items = { itemDisplayUI, itemFeedback, itemAboutMe, itemQuit };
                 this.objNotifyIcon.ContextMenu = new System.Windows.Forms.ContextMenu(items);
             }
             catch (Exception e)
@@ -177,7 +177,7 @@ namespace WelreTro.Views
             }
         }
 
-        private void item4_Click(object sender, EventArgs e)
+        private void itemAboutMe_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start("www.product-site.example");
         }
@@ -186,7 +186,7 @@ namespace WelreTro.Views
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void item3_Click(object sender, EventArgs e)
+        private void itemFeedback_Click(object sender, EventArgs e)
         {
             Win_Question objQ = new Win_Question();
             objQ.ShowDialog();
@@ -196,7 +196,7 @@ namespace WelreTro.Views
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void item2_Click(object sender, EventArgs e)
+        private void itemQuit_Click(object sender, EventArgs e)
         {
             this.objNotifyIcon.Visible = false;
             StaticFunction.StartByChildAccount();
@@ -206,7 +206,7 @@ namespace WelreTro.Views
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void item1_Click(object sender, EventArgs e)
+        private void itemDisplayUI_Click(object sender, EventArgs e)
         {
             try
             {
