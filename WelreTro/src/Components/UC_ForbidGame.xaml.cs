@@ -77,7 +77,7 @@ namespace WelreTro.Components
             dialog.FilterIndex = 1;
             if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                ThreadPool.QueueUserWorkItem((param0) =>
+                ThreadPool.QueueUserWorkItem((objState) =>
                 {
                     for (int i = 0; i < dialog.FileNames.Length; i++)
                     {

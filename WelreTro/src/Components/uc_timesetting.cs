@@ -332,56 +332,56 @@ namespace WelreTro.Components
 
         public void SetCtrlValue()
         {
-            bool flag = false;
-            Dictionary<int, UserTimeObject> dictionary = ConfigSetting.UserTimeOperate.GetUserTimeConfigInfo();
-            foreach (int num in dictionary.Keys)
+            bool blnEnable = false;
+            Dictionary<int, UserTimeObject> objUserTime = ConfigSetting.UserTimeOperate.GetUserTimeConfigInfo();
+            foreach (int iIndex in objUserTime.Keys)
             {
-                if (!flag && dictionary[num].BlnEnable)
+                if (!blnEnable && objUserTime[iIndex].BlnEnable)
                 {
-                    flag = dictionary[num].BlnEnable;
+                    blnEnable = objUserTime[iIndex].BlnEnable;
                     this.blnCtrlEnable = true;
                     startDateTime.IsChecked = true;
                 }
-                switch (num)
+                switch (iIndex)
                 {
                     case -1:
-                        this.SLA_Total.StartValue = dictionary[num].IStartTime;
-                        this.SLA_Total.EndValue = (dictionary[num].IEndTime == 0) ? 100 : ((dictionary[num].IEndTime * 100 + 0x2d0) / 0x5a0);
+                        this.SLA_Total.StartValue = objUserTime[iIndex].IStartTime;
+                        this.SLA_Total.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 0x2d0) / 0x5a0);
                         break;
 
                     case 1:
-                        this.SLA_One.StartValue = dictionary[num].IStartTime;
-                        this.SLA_One.EndValue = (dictionary[num].IEndTime == 0) ? 100 : ((dictionary[num].IEndTime * 100 + 0x2d0) / 0x5a0);
+                        this.SLA_One.StartValue = objUserTime[iIndex].IStartTime;
+                        this.SLA_One.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 0x2d0) / 0x5a0);
                         break;
 
                     case 2:
-                        this.SLA_two.StartValue = dictionary[num].IStartTime;
-                        this.SLA_two.EndValue = (dictionary[num].IEndTime == 0) ? 100 : ((dictionary[num].IEndTime * 100 + 0x2d0) / 0x5a0);
+                        this.SLA_two.StartValue = objUserTime[iIndex].IStartTime;
+                        this.SLA_two.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 0x2d0) / 0x5a0);
                         break;
 
                     case 3:
-                        this.SLA_three.StartValue = dictionary[num].IStartTime;
-                        this.SLA_three.EndValue = (dictionary[num].IEndTime == 0) ? 100 : ((dictionary[num].IEndTime * 100 + 0x2d0) / 0x5a0);
+                        this.SLA_three.StartValue = objUserTime[iIndex].IStartTime;
+                        this.SLA_three.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 0x2d0) / 0x5a0);
                         break;
 
                     case 4:
-                        this.SLA_four.StartValue = dictionary[num].IStartTime;
-                        this.SLA_four.EndValue = (dictionary[num].IEndTime == 0) ? 100 : ((dictionary[num].IEndTime * 100 + 0x2d0) / 0x5a0);
+                        this.SLA_four.StartValue = objUserTime[iIndex].IStartTime;
+                        this.SLA_four.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 0x2d0) / 0x5a0);
                         break;
 
                     case 5:
-                        this.SLA_five.StartValue = dictionary[num].IStartTime;
-                        this.SLA_five.EndValue = (dictionary[num].IEndTime == 0) ? 100 : ((dictionary[num].IEndTime * 100 + 0x2d0) / 0x5a0);
+                        this.SLA_five.StartValue = objUserTime[iIndex].IStartTime;
+                        this.SLA_five.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 0x2d0) / 0x5a0);
                         break;
 
                     case 6:
-                        this.SLA_six.StartValue = dictionary[num].IStartTime;
-                        this.SLA_six.EndValue = (dictionary[num].IEndTime == 0) ? 100 : ((dictionary[num].IEndTime * 100 + 0x2d0) / 0x5a0);
+                        this.SLA_six.StartValue = objUserTime[iIndex].IStartTime;
+                        this.SLA_six.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 0x2d0) / 0x5a0);
                         break;
 
                     case 0:
-                        this.SLA_Seven.StartValue = dictionary[num].IStartTime;
-                        this.SLA_Seven.EndValue = (dictionary[num].IEndTime == 0) ? 100 : ((dictionary[num].IEndTime * 100 + 0x2d0) / 0x5a0);
+                        this.SLA_Seven.StartValue = objUserTime[iIndex].IStartTime;
+                        this.SLA_Seven.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 0x2d0) / 0x5a0);
                         break;
                 }
             }

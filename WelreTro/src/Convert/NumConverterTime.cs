@@ -12,28 +12,28 @@ namespace WelreTro.Convert
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            string str = string.Empty;
-            string str2 = decimal.Parse(value.ToString()).ToString("N");
+            string strResult = string.Empty;
+            string strHours = decimal.Parse(value.ToString()).ToString("N");
             // Zero hours shows as an empty string rather than "0 minutes".
-            if (str2.Equals("0.00"))
+            if (strHours.Equals("0.00"))
             {
-                return str;
+                return strResult;
             }
-            int index = str2.IndexOf(".");
-            int num2 = int.Parse(str2.Substring(0, index).ToString());
+            int iIndex = strHours.IndexOf(".");
+            int iHours = int.Parse(strHours.Substring(0, iIndex).ToString());
             // Hundredths times 0.6 give minutes. For example, "25" becomes 15 minutes.
-            double num3 = int.Parse(str2.Substring(index + 1).ToString()) * 0.6;
-            if ((num2 > 0) && (num3 > 0.0))
+            double dMinutes = int.Parse(strHours.Substring(iIndex + 1).ToString()) * 0.6;
+            if ((iHours > 0) && (dMinutes > 0.0))
             {
-                return string.Format("{0}小时{1}分钟", num2, num3);
+                return string.Format("{0}小时{1}分钟", iHours, dMinutes);
             }
-            if ((num2 == 0) && (num3 > 0.0))
+            if ((iHours == 0) && (dMinutes > 0.0))
             {
-                return string.Format("{0}分钟", num3);
+                return string.Format("{0}分钟", dMinutes);
             }
-            if ((num2 > 0) && (num3 <= 0.0))
+            if ((iHours > 0) && (dMinutes <= 0.0))
             {
-                return string.Format("{0}小时", num2);
+                return string.Format("{0}小时", iHours);
             }
             return string.Empty;
         }
