@@ -171,7 +171,7 @@ namespace WelreTro.Components
                         Index = -1, 
                         BlnEnable = false, 
                         IStartTime = this.iTime_All.iStartTime, 
-                        IEndTime = (this.iTime_All.iEndTime * 0x5a0) / 100
+                        IEndTime = (this.iTime_All.iEndTime * 1440) / 100
                     }
                 }, 
                 { 
@@ -179,7 +179,7 @@ namespace WelreTro.Components
                         Index = 1, 
                         BlnEnable = false, 
                         IStartTime = this.iTime_Monday.iStartTime, 
-                        IEndTime = (this.iTime_Monday.iEndTime * 0x5a0) / 100
+                        IEndTime = (this.iTime_Monday.iEndTime * 1440) / 100
                     }
                 }, 
                 { 
@@ -187,7 +187,7 @@ namespace WelreTro.Components
                         Index = 2, 
                         BlnEnable = false, 
                         IStartTime = this.iTime_Tuesday.iStartTime, 
-                        IEndTime = (this.iTime_Tuesday.iEndTime * 0x5a0) / 100
+                        IEndTime = (this.iTime_Tuesday.iEndTime * 1440) / 100
                     }
                 }, 
                 { 
@@ -195,7 +195,7 @@ namespace WelreTro.Components
                         Index = 3, 
                         BlnEnable = false, 
                         IStartTime = this.iTime_Wednesday.iStartTime, 
-                        IEndTime = (this.iTime_Wednesday.iEndTime * 0x5a0) / 100
+                        IEndTime = (this.iTime_Wednesday.iEndTime * 1440) / 100
                     }
                 }, 
                 { 
@@ -203,7 +203,7 @@ namespace WelreTro.Components
                         Index = 4, 
                         BlnEnable = false, 
                         IStartTime = this.iTime_Thursday.iStartTime, 
-                        IEndTime = (this.iTime_Thursday.iEndTime * 0x5a0) / 100
+                        IEndTime = (this.iTime_Thursday.iEndTime * 1440) / 100
                     }
                 }, 
                 { 
@@ -211,7 +211,7 @@ namespace WelreTro.Components
                     Index = 5, 
                     BlnEnable = false, 
                     IStartTime = this.iTime_Friday.iStartTime, 
-                    IEndTime = (this.iTime_Friday.iEndTime * 0x5a0) / 100
+                    IEndTime = (this.iTime_Friday.iEndTime * 1440) / 100
                 } 
             }, 
                 { 
@@ -219,7 +219,7 @@ namespace WelreTro.Components
                         Index = 6, 
                         BlnEnable = false, 
                         IStartTime = this.iTime_Saturday.iStartTime, 
-                        IEndTime = (this.iTime_Saturday.iEndTime * 0x5a0) / 100
+                        IEndTime = (this.iTime_Saturday.iEndTime * 1440) / 100
                     }
                 }, 
                 { 
@@ -227,7 +227,7 @@ namespace WelreTro.Components
                         Index = 0, 
                         BlnEnable = false, 
                         IStartTime = this.iTime_Sunday.iStartTime, 
-                        IEndTime = (this.iTime_Sunday.iEndTime * 0x5a0) / 100
+                        IEndTime = (this.iTime_Sunday.iEndTime * 1440) / 100
                     }
                 }
             });
@@ -267,7 +267,7 @@ namespace WelreTro.Components
                         Index = -1, 
                         BlnEnable = true, 
                         IStartTime = this.iTime_All.iStartTime, 
-                        IEndTime = (this.iTime_All.iEndTime * 0x5a0) / 100
+                        IEndTime = (this.iTime_All.iEndTime * 1440) / 100
                     }
                 }, 
                 { 
@@ -275,7 +275,7 @@ namespace WelreTro.Components
                         Index = 1, 
                         BlnEnable = true, 
                         IStartTime = this.iTime_Monday.iStartTime, 
-                        IEndTime = (this.iTime_Monday.iEndTime * 0x5a0) / 100
+                        IEndTime = (this.iTime_Monday.iEndTime * 1440) / 100
                     }
                 }, 
                 { 
@@ -283,7 +283,7 @@ namespace WelreTro.Components
                         Index = 2, 
                         BlnEnable = true, 
                         IStartTime = this.iTime_Tuesday.iStartTime, 
-                        IEndTime = (this.iTime_Tuesday.iEndTime * 0x5a0) / 100
+                        IEndTime = (this.iTime_Tuesday.iEndTime * 1440) / 100
                     }
                 }, 
                 { 
@@ -291,7 +291,7 @@ namespace WelreTro.Components
                         Index = 3, 
                         BlnEnable = true, 
                         IStartTime = this.iTime_Wednesday.iStartTime, 
-                        IEndTime = (this.iTime_Wednesday.iEndTime * 0x5a0) / 100
+                        IEndTime = (this.iTime_Wednesday.iEndTime * 1440) / 100
                     }
                 }, 
                 { 
@@ -299,7 +299,7 @@ namespace WelreTro.Components
                         Index = 4, 
                         BlnEnable = true, 
                         IStartTime = this.iTime_Thursday.iStartTime, 
-                        IEndTime = (this.iTime_Thursday.iEndTime * 0x5a0) / 100
+                        IEndTime = (this.iTime_Thursday.iEndTime * 1440) / 100
                     }
                 }, 
                 { 
@@ -307,7 +307,7 @@ namespace WelreTro.Components
                     Index = 5, 
                     BlnEnable = true, 
                     IStartTime = this.iTime_Friday.iStartTime, 
-                    IEndTime = (this.iTime_Friday.iEndTime * 0x5a0) / 100
+                    IEndTime = (this.iTime_Friday.iEndTime * 1440) / 100
                 } 
             }, 
                 { 
@@ -315,7 +315,7 @@ namespace WelreTro.Components
                         Index = 6, 
                         BlnEnable = true, 
                         IStartTime = this.iTime_Saturday.iStartTime, 
-                        IEndTime = (this.iTime_Saturday.iEndTime * 0x5a0) / 100
+                        IEndTime = (this.iTime_Saturday.iEndTime * 1440) / 100
                     }
                 }, 
                 { 
@@ -323,7 +323,7 @@ namespace WelreTro.Components
                         Index = 0, 
                         BlnEnable = true, 
                         IStartTime = this.iTime_Sunday.iStartTime, 
-                        IEndTime = (this.iTime_Sunday.iEndTime * 0x5a0) / 100
+                        IEndTime = (this.iTime_Sunday.iEndTime * 1440) / 100
                     }
                 }
             });
@@ -346,42 +346,42 @@ namespace WelreTro.Components
                 {
                     case -1:
                         this.SLA_Total.StartValue = objUserTime[iIndex].IStartTime;
-                        this.SLA_Total.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 0x2d0) / 0x5a0);
+                        this.SLA_Total.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 720) / 1440);
                         break;
 
                     case 1:
                         this.SLA_One.StartValue = objUserTime[iIndex].IStartTime;
-                        this.SLA_One.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 0x2d0) / 0x5a0);
+                        this.SLA_One.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 720) / 1440);
                         break;
 
                     case 2:
                         this.SLA_two.StartValue = objUserTime[iIndex].IStartTime;
-                        this.SLA_two.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 0x2d0) / 0x5a0);
+                        this.SLA_two.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 720) / 1440);
                         break;
 
                     case 3:
                         this.SLA_three.StartValue = objUserTime[iIndex].IStartTime;
-                        this.SLA_three.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 0x2d0) / 0x5a0);
+                        this.SLA_three.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 720) / 1440);
                         break;
 
                     case 4:
                         this.SLA_four.StartValue = objUserTime[iIndex].IStartTime;
-                        this.SLA_four.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 0x2d0) / 0x5a0);
+                        this.SLA_four.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 720) / 1440);
                         break;
 
                     case 5:
                         this.SLA_five.StartValue = objUserTime[iIndex].IStartTime;
-                        this.SLA_five.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 0x2d0) / 0x5a0);
+                        this.SLA_five.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 720) / 1440);
                         break;
 
                     case 6:
                         this.SLA_six.StartValue = objUserTime[iIndex].IStartTime;
-                        this.SLA_six.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 0x2d0) / 0x5a0);
+                        this.SLA_six.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 720) / 1440);
                         break;
 
                     case 0:
                         this.SLA_Seven.StartValue = objUserTime[iIndex].IStartTime;
-                        this.SLA_Seven.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 0x2d0) / 0x5a0);
+                        this.SLA_Seven.EndValue = (objUserTime[iIndex].IEndTime == 0) ? 100 : ((objUserTime[iIndex].IEndTime * 100 + 720) / 1440);
                         break;
                 }
             }

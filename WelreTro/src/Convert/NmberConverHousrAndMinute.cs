@@ -16,7 +16,7 @@ namespace WelreTro.Convert
             // 23:59.
             if (iValue == 100)
             {
-                return string.Format("{0}:{1}", 0x17, 0x3b);
+                return string.Format("{0}:{1}", 23, 59);
             }
             // Each step is 1440/100 = 14.4 minutes. For example, 50 gives 43200 seconds, which
             // shows as "12:00".
