@@ -67,8 +67,7 @@ namespace WelreTro.Components
 
         public void SetCtrlValue() 
         {
-            ConfigSetting.Comm.KeepEyeMinute keepEyeModel = new ConfigSetting.Comm.KeepEyeMinute();
-            keepEyeModel = ConfigSetting.KeepEyeSettingOperate.GetKeepEyeMinuteConfig();
+            ConfigSetting.Comm.KeepEyeMinute keepEyeModel = ConfigSetting.KeepEyeSettingOperate.GetKeepEyeMinuteConfig();
             // Set directly because moving a slider to a value it already holds raises no
             // ValueChanged.
             this.IRestTime = keepEyeModel.IRestTime;

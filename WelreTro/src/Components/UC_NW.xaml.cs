@@ -113,10 +113,8 @@ namespace WelreTro.Components
         /// <param name="objPathList"></param>
         private void DeleteFileByPath(List<string> objPathList)
         {
-            string strPath = string.Empty;
-            foreach (string item in objPathList)
+            foreach (string strPath in objPathList)
             {
-                strPath = item;
                 if (System.IO.File.Exists(strPath))
                 {
                     try

@@ -26,7 +26,7 @@ namespace WelreTro.Components
             var intRunCount = StaticFunction.GetPCRunTime();
             // The run time is treated as minutes and split into hours and minutes, so 135 shows as
             // "2小时15分钟".
-            lbl_PC_Runtime.Content = string.Format("{0}小时{1}分钟", intRunCount / 60, intRunCount % 60).ToString();
+            lbl_PC_Runtime.Content = string.Format("{0}小时{1}分钟", intRunCount / 60, intRunCount % 60);
             // 1.2)统计PC自动截图
             var strPath = Path.Combine(ConstObject.strApplicationStartPath, "TEMP\\IMAGE");
             GetImageInfomation(strPath);
@@ -84,8 +84,8 @@ namespace WelreTro.Components
                     // A file counts as automatic if its name contains an uppercase "A" anywhere,
                     // extension included. Every other file counts as phone, so each file is
                     // counted exactly once.
-                    lbl_PC_AutoVedio.Content = string.Format("{0}个", lstAFileInfomations.Count.ToString());
-                    lbl_Phone_Vedio.Content = string.Format("{0}个", lstSFileInfomations.Count.ToString());
+                    lbl_PC_AutoVedio.Content = string.Format("{0}个", lstAFileInfomations.Count);
+                    lbl_Phone_Vedio.Content = string.Format("{0}个", lstSFileInfomations.Count);
                 }
             }
         }
@@ -108,8 +108,8 @@ namespace WelreTro.Components
                     var lstSFileInfomations = fileInfomations.Where(r => !r.Name.Contains("A") && r.Name.Contains("S")).Select(r => r.FullName).ToList();
                     // Only names containing an uppercase "S" are counted. A file without "S"
                     // appears in neither count.
-                    lbl_PC_AutoScreenShot.Content = string.Format("{0}张", lstAFileInfomations.Count.ToString());
-                    lbl_Phone_ScreentShot.Content = string.Format("{0}张", lstSFileInfomations.Count.ToString());
+                    lbl_PC_AutoScreenShot.Content = string.Format("{0}张", lstAFileInfomations.Count);
+                    lbl_Phone_ScreentShot.Content = string.Format("{0}张", lstSFileInfomations.Count);
                 }
             }
         }

@@ -26,7 +26,7 @@ namespace WelreTro.Components
 
         private void item_MouseWheel(object sender, MouseWheelEventArgs e)
         {
-            this.startItemScrollPanel.ScrollToVerticalOffset(this.startItemScrollPanel.VerticalOffset - ((double)e.Delta));
+            this.startItemScrollPanel.ScrollToVerticalOffset(this.startItemScrollPanel.VerticalOffset - e.Delta);
         }
 
         public string DataHeader

@@ -20,7 +20,7 @@ namespace WelreTro.Convert
             }
             // Each step is 1440/100 = 14.4 minutes. For example, 50 gives 43200 seconds, which
             // shows as "12:00".
-            int iSeconds = int.Parse(Math.Floor((double)((iValue * 14.4) * 60.0)).ToString());
+            int iSeconds = int.Parse(Math.Floor((iValue * 14.4) * 60.0).ToString());
             TimeSpan objSpan = new TimeSpan(0, 0, iSeconds);
             string strTime = objSpan.ToString();
             return strTime.Substring(0, 5);

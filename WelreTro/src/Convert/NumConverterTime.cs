@@ -20,9 +20,9 @@ namespace WelreTro.Convert
                 return strResult;
             }
             int iIndex = strHours.IndexOf(".");
-            int iHours = int.Parse(strHours.Substring(0, iIndex).ToString());
+            int iHours = int.Parse(strHours.Substring(0, iIndex));
             // Hundredths times 0.6 give minutes. For example, "25" becomes 15 minutes.
-            double dMinutes = int.Parse(strHours.Substring(iIndex + 1).ToString()) * 0.6;
+            double dMinutes = int.Parse(strHours.Substring(iIndex + 1)) * 0.6;
             if ((iHours > 0) && (dMinutes > 0.0))
             {
                 return string.Format("{0}小时{1}分钟", iHours, dMinutes);

@@ -77,7 +77,7 @@ namespace WelreTro.ViewModel
         private void getAccountData()
         {
             List<Account> objAccountList = StaticFunction.GetAccountInfoList();
-            MasterAccount = StaticFunction.DESDecrypt(objAccountList.Where(c => c.StrType == "0").Select(c => c.StrName).First().ToString());
+            MasterAccount = StaticFunction.DESDecrypt(objAccountList.Where(c => c.StrType == "0").Select(c => c.StrName).First());
         }
         /// <summary>
         /// 查杀相关进程

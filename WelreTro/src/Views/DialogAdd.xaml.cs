@@ -88,7 +88,7 @@ namespace WelreTro.Views
         private void confirm_Click(object sender, RoutedEventArgs e)
         {
             Result = true;
-            Data = this.txtData.Text.ToString();
+            Data = this.txtData.Text;
 
             if (isUrlType)
             {
