@@ -36,7 +36,7 @@ namespace WelreTro.ViewModel
         public ICommand MainSexCmd { get; private set; }  //界面按钮绑定(设置测试性别)
         public ICommand MainPlanTimeCmd { get; private set; } //界面按钮绑定(屏幕使用计划设定)
         public ICommand MainForbidGameCmd { get; private set; } //界面按钮绑定(游戏管理界面)
-        public ICommand MainKeepEyECmd { get; private set; }
+        public ICommand MainKeepEyeCmd { get; private set; }
         public ICommand MainAccountSetCmd { get; private set; } 
 
 
@@ -59,7 +59,7 @@ namespace WelreTro.ViewModel
             this.MainSexCmd = new RelayCommand(mainSexcmd);
             this.MainPlanTimeCmd = new RelayCommand(mainPTcmd);
             this.MainForbidGameCmd = new RelayCommand(mainFGcmd);
-            this.MainKeepEyECmd = new RelayCommand(mainKEcmd);
+            this.MainKeepEyeCmd = new RelayCommand(mainKEcmd);
             this.MainAccountSetCmd = new RelayCommand(mainAScmd);
         }
 
